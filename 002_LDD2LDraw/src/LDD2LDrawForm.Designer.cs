@@ -485,6 +485,7 @@ namespace LDD2LDraw
             this.Controls.Add(this.buttonSelectInputFile);
             this.Controls.Add(this.buttonConvert);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.KeyPreview = true;
             this.MainMenuStrip = this.menuStrip1;
             this.MinimumSize = new System.Drawing.Size(800, 600);
             this.Name = "LDD2LDrawForm";

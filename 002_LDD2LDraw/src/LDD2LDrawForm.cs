@@ -185,6 +185,7 @@ namespace LDD2LDraw
 				// Only a zipped .lxf model contains a preview image. Any other input falls back to
 				// the image the form was designed with.
 				pictureBox1.Image = inputFile.EndsWith(".lxf") ? extractImage() : image;
+				deleteLxfmlCheckBox.Enabled = inputFile.EndsWith(".lxf");
 			}
 		}
 

@@ -539,6 +539,10 @@ namespace LXFML4 {
 						Scene = new SceneNode(node, this);
 						break;
 
+					case "Cameras":
+						CamerasNode camerasNode = new CamerasNode((XmlElement)node, this);
+						break;
+
 					default:
                         log.Warn("Unparsed Node in Lxfml: " + node.Name);
                         break;
