@@ -40,6 +40,7 @@ namespace LDD2LDraw.Tests
 					{
 						Application.Idle -= idle;
 						answer((T)f);
+						return;
 					}
 			};
 			Application.Idle += idle;
