@@ -62,14 +62,7 @@ namespace LDD2LDraw.Tests
 		[Fact]
 		public void LxfConvertsWithItsPreviewAndDeletesTheExtractedFileWhenChecked()
 		{
-			byte[] png;
-			using (var bitmap = new System.Drawing.Bitmap(3, 2))
-			using (var stream = new MemoryStream())
-			{
-				bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
-				png = stream.ToArray();
-			}
-			string path = Models.WriteLxf(png, Models.Version5);
+			string path = Models.WriteLxf(Models.Png(3, 2), Models.Version5);
 			string extracted = path + "ml";
 			using (var form = Ui.Show(path))
 			{

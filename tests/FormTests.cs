@@ -19,6 +19,37 @@ namespace LDD2LDraw.Tests
 			}
 		}
 
+		/// <summary>Answers a file dialog with the path typed into its file name box.</summary>
+		static Action<Form> Choose(string path)
+		{
+			return dialog =>
+			{
+				dialog.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+				((Button)dialog.AcceptButton).PerformClick();
+			};
+		}
+
+		[Fact]
+		public void FilesAreChosenWithTheDialogButtons()
+		{
+			string path = Models.WriteLxf(Models.Png(3, 2), Models.Version5);
+			string dir = Path.GetDirectoryName(path);
+			using (var form = Ui.Show())
+			{
+				Ui.Answer(Ui.Find<Button>(form, "buttonSelectInputFile").PerformClick, Choose(path));
+				Assert.Equal(dir + "\\model.lxf", Ui.Find<TextBox>(form, "textBoxInputFile").Text);
+				Assert.Equal(dir + "\\model.ldr", Ui.Find<TextBox>(form, "textBoxOutputFile").Text);
+				Assert.Equal(3, Ui.Find<PictureBox>(form, "pictureBox1").Image.Width);
+				Assert.True(Ui.Find<CheckBox>(form, "checkBox1").Enabled);
+
+				Ui.Answer(Ui.Find<Button>(form, "buttonSelectOutputFile").PerformClick, Choose(Path.Combine(dir, "other.ldr")));
+				Assert.Equal(dir + "\\other.ldr", Ui.Find<TextBox>(form, "textBoxOutputFile").Text);
+
+				Ui.Answer(Ui.Find<Button>(form, "buttonSelectMappingFile").PerformClick, Choose(Path.Combine(dir, "mapping.xml")));
+				Assert.Equal(dir + "\\mapping.xml", Ui.Find<TextBox>(form, "textBoxMappingFile").Text);
+			}
+		}
+
 		[Fact]
 		public void EmptyBoxesAreReportedInTheLog()
 		{

@@ -68,6 +68,16 @@ namespace LDD2LDraw.Tests
 			return path;
 		}
 
+		public static byte[] Png(int width, int height)
+		{
+			using (var bitmap = new System.Drawing.Bitmap(width, height))
+			using (var stream = new MemoryStream())
+			{
+				bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+				return stream.ToArray();
+			}
+		}
+
 		/// <summary>Writes an .lxf: a zip holding the preview png and the model.</summary>
 		public static string WriteLxf(byte[] png, string model)
 		{

@@ -36,7 +36,7 @@ namespace LDD2LDraw.Tests
 			idle = (s, e) =>
 			{
 				foreach (Form f in Application.OpenForms)
-					if (f is T && f.Visible)
+					if (f is T && f.Visible && f.Modal)
 					{
 						Application.Idle -= idle;
 						answer((T)f);
