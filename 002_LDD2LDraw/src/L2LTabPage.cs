@@ -19,6 +19,8 @@ namespace LDD2LDraw
 
 		public L2LTabPage(string text) : base(text)
 		{
+			// The size the page gets in the form's tab control, so the anchors keep this layout.
+			Size = new Size(748, 58);
 			var labelApplication = new Label { Text = "Application:", Location = new Point(6, 9), AutoSize = true };
 			var labelArguments = new Label { Text = "Arguments:", Location = new Point(6, 35), AutoSize = true };
 			TextBoxApplication = new TextBox { Location = new Point(76, 6), Size = new Size(580, 20), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
