@@ -46,6 +46,22 @@ namespace LDD2LDraw.Tests
 		}
 
 		[Fact]
+		public void TypedLxfmlConvertsWithoutDeletingAnything()
+		{
+			string path = Models.Write("model.lxfml", Models.Version4);
+			string ldr = Path.ChangeExtension(path, ".ldr");
+			using (var form = Ui.Show())
+			{
+				Ui.Find<TextBox>(form, "textBoxInputFile").Text = path;
+				Ui.Find<TextBox>(form, "textBoxOutputFile").Text = ldr;
+				Ui.Find<TextBox>(form, "textBoxMappingFile").Text = Path.Combine(Path.GetDirectoryName(path), "mapping.xml");
+				Ui.Convert(form);
+				Assert.Equal(Models.Version4Ldr, File.ReadAllText(ldr));
+				Assert.DoesNotContain("FATAL", Ui.Log(form));
+			}
+		}
+
+		[Fact]
 		public void F3ConvertsFromATextBox()
 		{
 			string log;

@@ -426,6 +426,7 @@ namespace LDD2LDraw
             this.deleteLxfmlCheckBox.AutoSize = true;
             this.deleteLxfmlCheckBox.Checked = true;
             this.deleteLxfmlCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.deleteLxfmlCheckBox.Enabled = false;
             this.deleteLxfmlCheckBox.Location = new System.Drawing.Point(151, 110);
             this.deleteLxfmlCheckBox.Name = "checkBox1";
             this.deleteLxfmlCheckBox.Size = new System.Drawing.Size(94, 17);
