@@ -35,5 +35,30 @@ namespace LDD2LDraw.Tests
 			Assert.True(comparer.Compare("", "x") < 0);
 			Assert.True(comparer.Compare("10", "9") > 0);
 		}
+
+		[Fact]
+		public void MatrixInverseUndoesARotationAndAQuarterTurnKeepsTheSignOfAngleY()
+		{
+			var turn = new Matrix(0, 0, 1, Math.PI / 2);
+			Assert.True(turn.Mul(turn.Inverse()).IsEqual(new Matrix(1, 0, 0, 0, 1, 0, 0, 0, 1)));
+			Assert.Equal(-45, new Matrix(0, 1, 0, Math.PI / 4).GetAngleY(), 2);
+			Assert.Equal(-90, new Matrix(0, 1, 0, Math.PI / 2).GetAngleY());
+		}
+
+		[Fact]
+		public void GaussStepsPivotAZeroDiagonalAndSolveACompressedSystem()
+		{
+			var swapped = new double[,] { { 0, 1, 0 }, { 1, 0, 0 }, { 0, 0, 1 } };
+			Assert.Equal(0, Matrix.LR(swapped));
+			Assert.Equal(new double[,] { { 1, 0, 0 }, { 0, 1, 0 }, { 0, 0, 1 } }, swapped);
+
+			// L = (1 0 0, 2 1 0, 1 3 1) below and U = (2 1 1, 0 1 2, 0 0 3) on and above the
+			// diagonal, with L U x = (7, 22, 40) in column 3, so x = (1, 2, 3).
+			var compressed = new double[,] { { 2, 1, 1, 7 }, { 2, 1, 2, 22 }, { 1, 3, 3, 40 } };
+			var x = new double[3];
+			Matrix.Lgl_V_Elim(compressed);
+			Assert.Equal(0, Matrix.Lgl_R_Elim(compressed, x));
+			Assert.Equal(new double[] { 1, 2, 3 }, x);
+		}
 	}
 }

@@ -198,12 +198,12 @@ namespace Common {
 
     /// <summary>
     /// Moves the row with the largest magnitude in column i (rows i..2) up to row i. The swap runs
-    /// over n1 = 4 columns, so a must have at least 4 columns. Returns -(i+1) when every candidate
-    /// is zero; otherwise returns the row index that now holds the old row i.
+    /// over every column of a, so a right-hand side in column 3 moves with its row. Returns -(i+1)
+    /// when every candidate is zero; otherwise returns the row index that now holds the old row i.
     /// </summary>
     private static int Lgl_Pivot(double[,] a, int i) {
       int /* index */ j;
-      int n = 3 /*spaltenanzahl*/, n1 = n + 1;
+      int n = 3 /*spaltenanzahl*/, n1 = a.GetLength(1);
       int maxindex /* pivotindex */ = i;
       double max = System.Math.Abs(a[i, i]) /*pivotwert*/;
 
@@ -231,22 +231,22 @@ namespace Common {
 
     // 1 Schritt Gauss-Zeile-Zeile auf kompremierter Matrik.
     public static void Lgl_V_Elim(double[,] a) {
-      int n = 3, n1 = 3, i, j;
+      int n = 3, n1 = n + 1, i, j;
       double p;
       for (i = 1 /*so und nicht 0*/; i < n; i++) {
         for (p = a[i, n1 - 1], j = 0; j < i; j++)
           p -= a[i, j] * a[j, n1 - 1];
-        a[i, n1 - 1] = 0;
+        a[i, n1 - 1] = p;
       }
     }
 
     /// <summary>
-    /// Back substitution from the last row up, writing x[2], then x[1], then x[0]; x needs at least
-    /// 3 entries. Returns -(i+1) as soon as a diagonal entry is exactly zero, leaving the lower x
-    /// entries unwritten.
+    /// Back substitution from the last row up, with the right-hand side in column 3 of a, writing
+    /// x[2], then x[1], then x[0]; x needs at least 3 entries. Returns -(i+1) as soon as a diagonal
+    /// entry is exactly zero, leaving the lower x entries unwritten.
     /// </summary>
     public static int Lgl_R_Elim(double[,] a, double[] x) {
-      int n = 3 /*seitengrösse*/, n1 = 3;
+      int n = 3 /*seitengrösse*/, n1 = n + 1;
       double p;
       for (int i = n - 1; i >= 0; i--) {
         p = a[i, n1 - 1];
@@ -295,9 +295,9 @@ namespace Common {
     }
 
     public Matrix Inverse() {
-      return new Matrix(b[0, 0], b[0, 1], b[0, 2],
-                        b[1, 0], b[1, 1], b[1, 2],
-                        b[2, 0], b[2, 1], b[2, 2]);
+      return new Matrix(b[0, 0], b[1, 0], b[2, 0],
+                        b[0, 1], b[1, 1], b[2, 1],
+                        b[0, 2], b[1, 2], b[2, 2]);
     }
 
     /// <summary>
@@ -317,7 +317,7 @@ namespace Common {
     /// </summary>
     public double GetAngleY() {
       if (b[0, 0].Equals(0) && b[0, 1].Equals(0)) {
-        if (b[0, 2] < 0) return -90; else return 90;
+        if (b[0, 2] < 0) return 90; else return -90;
       } else return System.Math.Atan2(-b[0, 2], System.Math.Sqrt(b[0, 0] * b[0, 0] + b[0, 1] * b[0, 1])) / System.Math.PI *
                     180;
     }
