@@ -1,4 +1,5 @@
 using System;
+using System.Xml;
 using Common;
 using Xunit;
 
@@ -59,6 +60,15 @@ namespace LDD2LDraw.Tests
 			Matrix.Lgl_V_Elim(compressed);
 			Assert.Equal(0, Matrix.Lgl_R_Elim(compressed, x));
 			Assert.Equal(new double[] { 1, 2, 3 }, x);
+		}
+
+		[Fact]
+		public void Version4SceneResolvesItsCamera()
+		{
+			var document = new XmlDocument();
+			document.LoadXml(Models.Version4);
+			var lxfml = new LXFML4.LxfmlNode(document.DocumentElement);
+			Assert.Same(LXFML4.LxfmlNode.UniqueCameras["0"], lxfml.Scene.Camera);
 		}
 	}
 }

@@ -15,10 +15,13 @@ namespace LXFML4
             foreach (XmlNode node in cameras.ChildNodes)
             {
                 // Exact type match skips text, comments and whitespace, so only child elements
-                // produce a warning; every element counts, since none is parsed here.
+                // count; each Camera registers itself, any other element produces a warning.
                 if (node.GetType() == typeof(XmlElement))
                 {
-                    log.Warn("Unparsed Node in Cameras: " + node.Name);
+                    if (node.Name == "Camera")
+                        new CameraNode((XmlElement)node, this);
+                    else
+                        log.Warn("Unparsed Node in Cameras: " + node.Name);
                 }
             }
         }

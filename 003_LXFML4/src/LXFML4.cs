@@ -46,6 +46,7 @@ namespace LXFML4 {
 		public CameraNode (XmlElement camera, CamerasNode cameras)
 		{
 			this.Cameras = cameras;
+			LxfmlNode.UniqueCameras.Add (camera.Attributes["refID"].Value, this);
 
 			foreach (XmlNode node in camera.ChildNodes) {
 				if (node.GetType () == typeof(XmlElement)) { // <-- Skip the comments
@@ -84,6 +85,7 @@ namespace LXFML4 {
 		{
 			Models = new List<ModelNode>();
 			this.Lxfml = lxfml;
+			cameraRefId = scene.Attributes["cameraRefID"]?.Value;
 
 			foreach (XmlNode node in scene.ChildNodes) {
 				if (node.GetType () == typeof(XmlElement)) { // <-- Skip the comments
@@ -199,15 +201,15 @@ namespace LXFML4 {
 			// Every listed attribute must be present. A missing one makes the indexer return null,
 			// and .Value then throws.
 			this.groupRef = groupRef.Attributes["groupRef"].Value;
-			Ax = Double.Parse(groupRef.Attributes["ax"].Value);
-			Ay = Double.Parse(groupRef.Attributes["ay"].Value);
-			Az = Double.Parse(groupRef.Attributes["az"].Value);
-			Zx = Double.Parse(groupRef.Attributes["ax"].Value);
-			Zy = Double.Parse(groupRef.Attributes["ay"].Value);
-			Zz = Double.Parse(groupRef.Attributes["az"].Value);
-			Tx = Double.Parse(groupRef.Attributes["tx"].Value);
-			Ty = Double.Parse(groupRef.Attributes["ty"].Value);
-			Tz = Double.Parse(groupRef.Attributes["tz"].Value);
+			Ax = LDrawXML.ToDouble(groupRef.Attributes["ax"].Value);
+			Ay = LDrawXML.ToDouble(groupRef.Attributes["ay"].Value);
+			Az = LDrawXML.ToDouble(groupRef.Attributes["az"].Value);
+			Zx = LDrawXML.ToDouble(groupRef.Attributes["zx"].Value);
+			Zy = LDrawXML.ToDouble(groupRef.Attributes["zy"].Value);
+			Zz = LDrawXML.ToDouble(groupRef.Attributes["zz"].Value);
+			Tx = LDrawXML.ToDouble(groupRef.Attributes["tx"].Value);
+			Ty = LDrawXML.ToDouble(groupRef.Attributes["ty"].Value);
+			Tz = LDrawXML.ToDouble(groupRef.Attributes["tz"].Value);
 			Joint = joint;
 
 			foreach (XmlNode node in groupRef.ChildNodes) {
