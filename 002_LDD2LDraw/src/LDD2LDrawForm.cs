@@ -50,10 +50,10 @@ namespace LDD2LDraw
 			// Standardausgabe
 			textBoxDigits.Text = "4";
 			radioButtonLdr.Select();
-			// This runs before mappingPath is set, so the box shows only the bare mapping file
-			// name until the settings are read and the box is filled again.
-			textBoxMappingFile.Text = mappingPath + mappingFile;
+			// The box shows the mapping file beside the exe until the settings are read and the box
+			// is filled again.
 			mappingPath = Path.GetDirectoryName(GetType().Assembly.CodeBase.Remove(0, 8)) + "\\";
+			textBoxMappingFile.Text = mappingPath + mappingFile;
 			inputPath = Path.GetDirectoryName(GetType().Assembly.CodeBase.Remove(0, 8)) + "\\";
 			outputPath = Path.GetDirectoryName(GetType().Assembly.CodeBase.Remove(0, 8)) + "\\";
 			image = pictureBox1.Image;
@@ -293,11 +293,13 @@ namespace LDD2LDraw
 							ms.Write(buffer, 0, bytesRead);
 						else break;
 					}
-					// The memory stream is not rewound here, so its position is at the end when it
-					// is passed to Image.FromStream.
+					// The memory stream is rewound, so Image.FromStream reads it from the start.
+					ms.Position = 0;
+					inputStream.Close();
 					return Image.FromStream(ms);
 				}
 			}
+			inputStream.Close();
 			return image;
 		}
 
@@ -392,8 +394,14 @@ namespace LDD2LDraw
 			// inputStream, which MapStream reads and CloseInputFile closes.
 			ReadMappings();
 			ReadInputFile();
-			MapStream();
-			CloseInputFile();
+			try
+			{
+				MapStream();
+			}
+			finally
+			{
+				CloseInputFile();
+			}
 		}
 
 		private void MapStream()
@@ -511,7 +519,14 @@ namespace LDD2LDraw
 			var mappingDoc = new XmlDocument();
 			mappingDoc.XmlResolver = null;
 			var mappingReader = new FileStream(textBoxMappingFile.Text, FileMode.Open, FileAccess.Read);
-			mappingDoc.Load(mappingReader);
+			try
+			{
+				mappingDoc.Load(mappingReader);
+			}
+			finally
+			{
+				mappingReader.Close();
+			}
 
 			log.Info("Read mappings...");
 			XmlElement mappings = mappingDoc.DocumentElement;
