@@ -616,7 +616,6 @@ namespace LDD2LDraw
 						}
 					}
 				}
-			mappingReader.Close();
 			log.Info("Close " + mappingFile + ".");
 		}
 
