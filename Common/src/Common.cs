@@ -98,23 +98,23 @@ namespace Common {
     /// Matrix for counter clockwise turning by angle around axis.
     /// </summary>
     public Matrix(double ax, double ay, double az, double angle) {
-      // rad holds the sine and sint the cosine, both rounded to 4 places so quarter turns give
-      // exact 0 and 1. Example: angle = Pi/2 gives rad = 1, sint = 0, msint = 1.
-      double rad = System.Math.Round(System.Math.Sin(angle), 4),
-             sint = System.Math.Round(System.Math.Cos(angle), 4),
-             msint = 1 - sint;
+      // The sine and cosine are rounded to 4 places so quarter turns give exact 0 and 1.
+      // Example: angle = Pi/2 gives sin = 1, cos = 0, oneMinusCos = 1.
+      double sin = System.Math.Round(System.Math.Sin(angle), 4),
+             cos = System.Math.Round(System.Math.Cos(angle), 4),
+             oneMinusCos = 1 - cos;
 
-      Fill(sint + ax * ax * msint,
-           ax * ay * msint - az * rad,
-           ax * az * msint + ay * rad,
+      Fill(cos + ax * ax * oneMinusCos,
+           ax * ay * oneMinusCos - az * sin,
+           ax * az * oneMinusCos + ay * sin,
 
-           ay * ax * msint + az * rad,
-           sint + ay * ay * msint,
-           ay * az * msint - ax * rad,
+           ay * ax * oneMinusCos + az * sin,
+           cos + ay * ay * oneMinusCos,
+           ay * az * oneMinusCos - ax * sin,
 
-           az * ax * msint - ay * rad,
-           az * ay * msint + ax * rad,
-           sint + az * az * msint);
+           az * ax * oneMinusCos - ay * sin,
+           az * ay * oneMinusCos + ax * sin,
+           cos + az * az * oneMinusCos);
     }
 
     public Matrix(double a11, double a21, double a31,
@@ -469,7 +469,7 @@ namespace Common {
 
       bool c = (System.Math.Sign(System.Math.Round(z, i)) == System.Math.Sign(System.Math.Round(v.z, i)));
 
-      return ((a && (b != false) && c));
+      return a && b && c;
     }
   }
 
