@@ -271,11 +271,11 @@ namespace LDD2LDraw
 
 		private Image extractImage()
 		{
-			var inputStream = new ZipInputStream(new FileStream(inputPath + inputFile, FileMode.Open, FileAccess.Read));
+			var zipFile = new ZipInputStream(new FileStream(inputPath + inputFile, FileMode.Open, FileAccess.Read));
 			ZipEntry entry;
 			// The first .png entry in the archive is taken as the preview. If the archive has
 			// none, the form's default image is returned.
-			while ((entry = inputStream.GetNextEntry()) != null)
+			while ((entry = zipFile.GetNextEntry()) != null)
 			{
 				if (!entry.IsFile)
 				{
@@ -288,18 +288,18 @@ namespace LDD2LDraw
 					MemoryStream ms = new MemoryStream();
 					while (true)
 					{
-						int bytesRead = inputStream.Read(buffer, 0, buffer.Length);
+						int bytesRead = zipFile.Read(buffer, 0, buffer.Length);
 						if (bytesRead > 0)
 							ms.Write(buffer, 0, bytesRead);
 						else break;
 					}
 					// The memory stream is rewound, so Image.FromStream reads it from the start.
 					ms.Position = 0;
-					inputStream.Close();
+					zipFile.Close();
 					return Image.FromStream(ms);
 				}
 			}
-			inputStream.Close();
+			zipFile.Close();
 			return image;
 		}
 
@@ -658,52 +658,52 @@ namespace LDD2LDraw
 			root.AppendChild(settingsNode);
 
 			// L2LVersion
-			XmlNode l2L2Version = d.CreateElement("L2LVersion");
-			XmlAttribute attribute = d.CreateAttribute("version");
+			XmlNode l2lVersionNode = d.CreateElement("L2LVersion");
+			XmlAttribute l2lVersionAttribute = d.CreateAttribute("version");
 			// Append returns the attribute, so its InnerText is set after it has been attached.
-			l2L2Version.Attributes.Append(attribute).InnerText = l2lVersion;
-			settingsNode.AppendChild(l2L2Version);
+			l2lVersionNode.Attributes.Append(l2lVersionAttribute).InnerText = l2lVersion;
+			settingsNode.AppendChild(l2lVersionNode);
 
 			// LDrawVersion
 			XmlNode ldrawVersionNode = d.CreateElement("LDrawVersion");
-			XmlAttribute attribute1 = d.CreateAttribute("version");
-			ldrawVersionNode.Attributes.Append(attribute1).InnerText = ldrawVersion;
+			XmlAttribute ldrawVersionAttribute = d.CreateAttribute("version");
+			ldrawVersionNode.Attributes.Append(ldrawVersionAttribute).InnerText = ldrawVersion;
 			settingsNode.AppendChild(ldrawVersionNode);
 
 			// InputPath
 			XmlNode inputPathNode = d.CreateElement("InputPath");
-			XmlAttribute attribute2 = d.CreateAttribute("name");
-			inputPathNode.Attributes.Append(attribute2).InnerText = inputPath;
+			XmlAttribute inputPathAttribute = d.CreateAttribute("name");
+			inputPathNode.Attributes.Append(inputPathAttribute).InnerText = inputPath;
 			settingsNode.AppendChild(inputPathNode);
 
 			// OutputPath
 			XmlNode outputPathNode = d.CreateElement("OutputPath");
-			XmlAttribute attribute3 = d.CreateAttribute("name");
-			outputPathNode.Attributes.Append(attribute3).InnerText = outputPath;
+			XmlAttribute outputPathAttribute = d.CreateAttribute("name");
+			outputPathNode.Attributes.Append(outputPathAttribute).InnerText = outputPath;
 			settingsNode.AppendChild(outputPathNode);
 
 			// MappingPath
 			XmlNode mappingPathNode = d.CreateElement("MappingPath");
-			XmlAttribute attribute4 = d.CreateAttribute("name");
-			mappingPathNode.Attributes.Append(attribute4).InnerText = mappingPath;
+			XmlAttribute mappingPathAttribute = d.CreateAttribute("name");
+			mappingPathNode.Attributes.Append(mappingPathAttribute).InnerText = mappingPath;
 			settingsNode.AppendChild(mappingPathNode);
 
 			// MappingFile
 			XmlNode mappingFileNode = d.CreateElement("MappingFile");
-			XmlAttribute attribute5 = d.CreateAttribute("name");
-			mappingFileNode.Attributes.Append(attribute5).InnerText = mappingFile;
+			XmlAttribute mappingFileAttribute = d.CreateAttribute("name");
+			mappingFileNode.Attributes.Append(mappingFileAttribute).InnerText = mappingFile;
 			settingsNode.AppendChild(mappingFileNode);
 
 			// DeleteLXFML
 			XmlNode deleteLxfmlNode = d.CreateElement("DeleteLXFML");
-			XmlAttribute attribute6 = d.CreateAttribute("value");
-			deleteLxfmlNode.Attributes.Append(attribute6).InnerText = deleteLxfmlCheckBox.Checked.ToString().ToLower();
+			XmlAttribute deleteLxfmlAttribute = d.CreateAttribute("value");
+			deleteLxfmlNode.Attributes.Append(deleteLxfmlAttribute).InnerText = deleteLxfmlCheckBox.Checked.ToString().ToLower();
 			settingsNode.AppendChild(deleteLxfmlNode);
 
 			// Digits
 			XmlNode digitsNode = d.CreateElement("Digits");
-			XmlAttribute attribute7 = d.CreateAttribute("value");
-			digitsNode.Attributes.Append(attribute7).InnerText = textBoxDigits.Text;
+			XmlAttribute digitsAttribute = d.CreateAttribute("value");
+			digitsNode.Attributes.Append(digitsAttribute).InnerText = textBoxDigits.Text;
 			settingsNode.AppendChild(digitsNode);
 
 			// External Tools
