@@ -542,7 +542,7 @@ namespace LXFML4 {
 						break;
 
 					case "Cameras":
-						CamerasNode camerasNode = new CamerasNode((XmlElement)node, this);
+						new CamerasNode((XmlElement)node, this);
 						break;
 
 					default:
@@ -620,15 +620,15 @@ namespace LXFML4 {
 
 							// The part offset is rotated by the group matrix only, because it is
 							// expressed in the group's frame.
-							Vector ooo = m2.Mul(t0); // vectors from part to group
+							Vector partOffset = m2.Mul(t0); // vectors from part to group
 							// The brick offset lies in the fully rotated frame, so it is rotated
 							// by the combined group*part*brick matrix before being added.
-							Vector test = matrix2.Mul(t1); // vectors from brick to part
+							Vector brickOffset = matrix2.Mul(t1); // vectors from brick to part
 							// The final position is the group translation plus the rotated part
 							// offset plus the rotated brick offset. For example, with identity
 							// rotations and t2=(20,0,0), t0=(0,-24,0) and t1=(0,0,10), the result
 							// is (20,-24,10).
-							Vector t3 = t2 + ooo + test;
+							Vector t3 = t2 + partOffset + brickOffset;
 
 							
 							// The line format is "1 color x y z" followed by the nine matrix
