@@ -117,10 +117,10 @@ namespace LXFML5 {
 				if (n.GetType() != typeof(System.Xml.XmlElement)) continue; //ignore e.g. comments
 				switch (n.Name) {
 					case "Rigid" :
-						RigidNode rn = new RigidNode(n, this);
+						new RigidNode(n, this);
 						break;
 					case "Joint" :
-						JointNode jn = new JointNode(n, this);
+						new JointNode(n, this);
 						break;
 					default:
 						log.Warn("Unparsed Node in RigidSystem: " + n.Name);
@@ -175,9 +175,9 @@ namespace LXFML5 {
 			set { rigidSystem = value; }
 		}
 
-		public RigidNode(XmlNode rigId, RigidSystemNode rigidSystem) {
+		public RigidNode(XmlNode rigid, RigidSystemNode rigidSystem) {
 			RigidSystem = rigidSystem;
-			foreach (XmlNode n in rigId.ChildNodes) {
+			foreach (XmlNode n in rigid.ChildNodes) {
 				if (n.GetType() != typeof(System.Xml.XmlElement)) continue; //ignore e.g. comments
 				switch (n.Name) {
 					default:
@@ -203,7 +203,7 @@ namespace LXFML5 {
 				if (n.GetType() != typeof(System.Xml.XmlElement)) continue; //ignore e.g. comments
 				switch (n.Name) {
 					case "RigidRef":
-						RigidRefNode rrn = new RigidRefNode(n, this);
+						new RigidRefNode(n, this);
 						break;
 					default:
 						log.Warn("Unparsed Node in Joint: " + n.Name);
@@ -289,8 +289,8 @@ namespace LXFML5 {
 						// The file offset p2 is turned by m2 and then by m1, and the result is
 						// added to the bone position. With identity matrices, p1 = (10,0,0) and p2
 						// = (0,-4,0), pos is (10,-4,0).
-						Common.Vector newVector0 = m2.Mul(p2);
-						Common.Vector newV   = m1.Mul(newVector0);
+						Common.Vector turnedOffset = m2.Mul(p2);
+						Common.Vector newV   = m1.Mul(turnedOffset);
 						Common.Vector pos  = p1 + newV;
 						
 						// Four digits are passed to ToString for both position and matrix. Each
@@ -321,7 +321,7 @@ namespace LXFML5 {
 				if (n.GetType() != typeof(System.Xml.XmlElement)) continue; //ignore e.g. comments
 				switch (n.Name) {
 					case "RigidSystem":
-						RigidSystemNode rsn = new RigidSystemNode(n, this);
+						new RigidSystemNode(n, this);
 						break;
 					default:
 						log.Warn("Unparsed Node in RigidSystems: " + n.Name);
