@@ -117,7 +117,7 @@ namespace LDD2LDraw.Tests
 				tab.TextBoxArguments.Text += " \"%outputFile%.copy\"";
 				tab.Controls.OfType<Button>().Single().PerformClick();
 				var watch = Stopwatch.StartNew();
-				while (!File.Exists(output + ".copy") && watch.ElapsedMilliseconds < 10000)
+				while ((!File.Exists(output + ".copy") || new FileInfo(output + ".copy").Length < new FileInfo(output).Length) && watch.ElapsedMilliseconds < 10000)
 					System.Threading.Thread.Sleep(50);
 				Assert.Equal(File.ReadAllText(output), File.ReadAllText(output + ".copy"));
 
